@@ -152,9 +152,9 @@ namespace ShapeDemo
                             c = 1;
                         float a2 = (float)(Math.Acos(c) * 180 / Math.PI);
                         // A negative dot with v1's left normal means v2 lies clockwise, so the
-                        // angle is taken past 180. A 90° clockwise turn gives acos 90 + 180 = 270.
+                        // angle is taken past 180. A 90° clockwise turn gives 360 - acos 90 = 270.
                         if (dotN < 0)
-                            a2 += 180;
+                            a2 = 360 - a2;
 
                         float diff2 = (float)Math.Abs(a2 - fixtures[i].getValue());
                         fitness += diff2 * diff2;
@@ -330,7 +330,7 @@ namespace ShapeDemo
 
             float v1v2Angle = (float)(Math.Acos(dotV1V2) * 180 / Math.PI);
             if (vv3.z < 0)
-                v1v2Angle += 180;
+                v1v2Angle = 360 - v1v2Angle;
 
             // When the current angle is on the wrong side of 180, small rotations cannot cross
             // over; instead the corner is reflected past the midpoint of its two neighbours to
