@@ -34,10 +34,11 @@ namespace OpenGL4NetMath
         /// <returns>The rotation matrix, with w left unchanged.</returns>
         public static Matrix Rotation(float angle, float x, float y, float z)
         {
-            float length = (float)Math.Sqrt(x * x + y * y + z * z);
-            x /= length;
-            y /= length;
-            z /= length;
+            Vector3 axis = new Vector3(x, y, z);
+            axis.Normalize();
+            x = axis.x;
+            y = axis.y;
+            z = axis.z;
 
             double radians = angle * Math.PI / 180.0;
             float c = (float)Math.Cos(radians);
