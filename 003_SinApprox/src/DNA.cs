@@ -14,10 +14,10 @@ namespace SinApprox
     {
         public static Pen DEFAULT_PEN = new Pen(new SolidBrush(Color.Black));
         /// <summary>
-        /// Each DNA owns its own Random; instances created in quick succession may share a
+        /// One Random shared by all DNAs, so instances created in quick succession don't share a
         /// time-based seed and start with matching sequences.
         /// </summary>
-        private Random rnd = new Random();
+        private static Random rnd = new Random();
         private int width;
 
         private int height;
@@ -299,10 +299,10 @@ namespace SinApprox
         // Standard drawing function.
         public void draw(Graphics canvas, Color c, int size)
         {
-            // The pen is shared by all DNA instances, so drawing changes its colour for every
-            // user.
+            // The pen is shared by all DNA instances, so drawing changes its colour and width for
+            // every user.
             DEFAULT_PEN.Color = c;
-            DEFAULT_PEN.Width = 1;
+            DEFAULT_PEN.Width = size;
             float prevY = 0;
             float curY = 0;
             // Samples every 2 pixels and joins them with lines; the first segment has zero length

@@ -12,10 +12,10 @@ namespace LinearRegression
     class DNA : IComparable<DNA>
     {
         /// <summary>
-        /// Each instance seeds its own Random from the clock; instances created in the same tick
-        /// share a seed and produce the same sequence.
+        /// One Random shared by all instances, so candidates created in the same tick don't share a
+        /// clock seed and the same sequence.
         /// </summary>
-        private Random rnd = new Random();
+        private static Random rnd = new Random();
         public int CompareTo(DNA d)
         {
             if (this.fitness < d.fitness)
