@@ -40,11 +40,6 @@ namespace ShapeDemo
         public List<Vector2> genes = new List<Vector2>();
         public float fitness = 1000000f;
 
-        /// <summary>
-        /// Not read by any shown method.
-        /// </summary>
-        private float[] tmpArray = new float[3];
-
         //Reset genes with Random values
         public DNA(int maxX, int maxY, int pointCount)
         {
@@ -150,14 +145,14 @@ namespace ShapeDemo
                             c = -1;
                         if (c > 1)
                             c = 1;
-                        float a2 = (float)(Math.Acos(c) * 180 / Math.PI);
+                        float angle = (float)(Math.Acos(c) * 180 / Math.PI);
                         // A negative dot with v1's left normal means v2 lies clockwise, so the
                         // angle is taken past 180. A 90° clockwise turn gives 360 - acos 90 = 270.
                         if (dotN < 0)
-                            a2 = 360 - a2;
+                            angle = 360 - angle;
 
-                        float diff2 = (float)Math.Abs(a2 - fixtures[i].getValue());
-                        fitness += diff2 * diff2;
+                        float angleDiff = Math.Abs(angle - fixtures[i].getValue());
+                        fitness += angleDiff * angleDiff;
 
                         break;
                     default:
@@ -168,7 +163,7 @@ namespace ShapeDemo
 
             // The +1 keeps an empty fixture list from dividing by zero. For two fixtures with
             // total error 30, fitness is 10.
-            fitness /= (1 + (float)fixtures.Count); //Normalize fitness per fixture
+            fitness /= (1 + fixtures.Count); //Normalize fitness per fixture
         }
 
         //Draw the outline of the shape
@@ -344,7 +339,7 @@ namespace ShapeDemo
             }
 
             float theta = (ccwAngle - v1v2Angle)*0.5f;
-            float theta2 = Math.Abs(theta);
+            float halfError = Math.Abs(theta);
 
             // Limits the half-error to at most 1 degree per call before the further scaling below.
             if (Math.Abs(theta) > 1)
@@ -354,8 +349,8 @@ namespace ShapeDemo
             float ratio = Math.Abs(ccwAngle - theta) / Math.Max(ccwAngle, theta);
             theta *= ratio;
             // Never rotates past half the remaining error, so the angle does not overshoot.
-            if (Math.Abs(theta) > theta2)
-                theta = (Math.Sign(theta))*theta2;
+            if (Math.Abs(theta) > halfError)
+                theta = (Math.Sign(theta))*halfError;
 
             Matrix m0 = Matrix.Rotation(-theta, 0, 0, 1);
             Matrix m1 = Matrix.Rotation(theta, 0, 0, 1);

@@ -7,7 +7,7 @@ using OpenGL4NetMath;
 namespace ShapeDemo
 {
     /// <summary>
-    /// Solves a house shape: a square under an equilateral roof, all sides 150,, with its bottom-left
+    /// Solves a house shape: a square under an equilateral roof, all sides 150, with its bottom-left
     /// corner pinned. Each timer tick runs one generation, fast or plain, until it is solved.
     /// </summary>
     public partial class wndMain : Form
