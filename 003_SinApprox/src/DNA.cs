@@ -56,8 +56,8 @@ namespace SinApprox
         {
             geneCount = 0;
             // Starts with 3 or 4 genes, since the upper bound of Next is exclusive.
-            int z = rnd.Next(3, 5);
-            for (int i = 0; i < z; i++)
+            int count = rnd.Next(3, 5);
+            for (int i = 0; i < count; i++)
             {
                 // Seed amplitudes stay within half the height; later mutations can pick up to
                 // twice the height.
@@ -65,7 +65,7 @@ namespace SinApprox
                 genes[i].frequency = (float)(rnd.NextDouble() * 0.25);
                 genes[i].phase = (float)(rnd.NextDouble() * 2.0 * Math.PI);
             }
-            geneCount = z;
+            geneCount = count;
         }
 
         // Overall cross breeding function. Randomly selects a cross breeding method.
@@ -110,24 +110,24 @@ namespace SinApprox
                     else if (z == 1)
                     {
                         // Growth factors lie in [1, 2) and the phase shifts forward by up to 4;
-                        // e.g. q = 1.5 turns amplitude 20 into 30.
-                        float q = 1 + (float)(rnd.NextDouble());
-                        float w = 1 + (float)(rnd.NextDouble());
-                        float e = (float)(rnd.NextDouble());
-                        genes[i].amplitude = genes[i].amplitude * q;
-                        genes[i].frequency = genes[i].frequency * w;
-                        genes[i].phase = genes[i].phase + e * 4.0f;
+                        // e.g. ampFactor = 1.5 turns amplitude 20 into 30.
+                        float ampFactor = 1 + (float)(rnd.NextDouble());
+                        float freqFactor = 1 + (float)(rnd.NextDouble());
+                        float phaseShift = (float)(rnd.NextDouble());
+                        genes[i].amplitude = genes[i].amplitude * ampFactor;
+                        genes[i].frequency = genes[i].frequency * freqFactor;
+                        genes[i].phase = genes[i].phase + phaseShift * 4.0f;
                     }
                     else if (z == 2)
                     {
                         // Shrink factors lie in [0.5, 1) and the phase shifts back by up to 4,
                         // mirroring the growth branch.
-                        float a = 0.5f + (float)(rnd.NextDouble() * 0.5);
-                        float s = 0.5f + (float)(rnd.NextDouble() * 0.5);
-                        float d = (float)(rnd.NextDouble());
-                        genes[i].amplitude = genes[i].amplitude * a;
-                        genes[i].frequency = genes[i].frequency * s;
-                        genes[i].phase = genes[i].phase - d * 4.0f;
+                        float ampFactor = 0.5f + (float)(rnd.NextDouble() * 0.5);
+                        float freqFactor = 0.5f + (float)(rnd.NextDouble() * 0.5);
+                        float phaseShift = (float)(rnd.NextDouble());
+                        genes[i].amplitude = genes[i].amplitude * ampFactor;
+                        genes[i].frequency = genes[i].frequency * freqFactor;
+                        genes[i].phase = genes[i].phase - phaseShift * 4.0f;
                     }
                 }
             }
@@ -140,7 +140,7 @@ namespace SinApprox
                 if (j < 50)
                 {
                     // Keeps the count within the 100-slot array.
-                    if (geneCount < 100)
+                    if (geneCount < genes.Length)
                     {
                         genes[geneCount].amplitude = (float)(rnd.NextDouble() * height * 2.0);
                         genes[geneCount].frequency = (float)(rnd.NextDouble() * 2.0);
@@ -162,15 +162,16 @@ namespace SinApprox
         // Simple HazelTree like operator.
         public void crossBreedA(DNA a, DNA b)
         {
-             // With e genes shared, a cut point c in [0, e) takes genes before c from a and the
-             // rest from b. When e is 0, Next(0, 0) returns 0 and nothing is shared.
-             int e = Math.Min(a.geneCount, b.geneCount);
-             int c = rnd.Next(0, e);
-             for(int i = 0; i < c; i++)
+             // Both parents hold the first shared genes; a cut point in [0, shared) takes genes
+             // before it from a and the rest from b. When shared is 0, Next(0, 0) returns 0 and
+             // nothing is shared.
+             int shared = Math.Min(a.geneCount, b.geneCount);
+             int cut = rnd.Next(0, shared);
+             for(int i = 0; i < cut; i++)
              {
                  genes[i] = a.genes[i];
              }
-             for(int i = c; i < e; i++)
+             for(int i = cut; i < shared; i++)
              {
                  genes[i] = b.genes[i];
              }
@@ -178,7 +179,7 @@ namespace SinApprox
              // equals the longer parent's.
              if(a.geneCount > b.geneCount)
              {
-                 for(int i = e; i < a.geneCount; i++)
+                 for(int i = shared; i < a.geneCount; i++)
                  {
                      genes[i] = a.genes[i];
                  }
@@ -186,7 +187,7 @@ namespace SinApprox
              }
              else
              {
-                 for(int i = e; i < b.geneCount; i++)
+                 for(int i = shared; i < b.geneCount; i++)
                  {
                      genes[i] = b.genes[i];
                  }
@@ -222,12 +223,12 @@ namespace SinApprox
                 }
                 else if (z == 4 || z == 5)
                 {
-                    float r = (float)(rnd.NextDouble());
-                    float t = (float)(rnd.NextDouble());
-                    float y = (float)(rnd.NextDouble());
-                    genes[i].amplitude = a.genes[i].amplitude + (b.genes[i].amplitude - a.genes[i].amplitude) * r;
-                    genes[i].frequency = a.genes[i].frequency + (b.genes[i].frequency - a.genes[i].frequency) * t;
-                    genes[i].phase = a.genes[i].phase + (b.genes[i].phase - a.genes[i].phase) * y;
+                    float ampWeight = (float)(rnd.NextDouble());
+                    float freqWeight = (float)(rnd.NextDouble());
+                    float phaseWeight = (float)(rnd.NextDouble());
+                    genes[i].amplitude = a.genes[i].amplitude + (b.genes[i].amplitude - a.genes[i].amplitude) * ampWeight;
+                    genes[i].frequency = a.genes[i].frequency + (b.genes[i].frequency - a.genes[i].frequency) * freqWeight;
+                    genes[i].phase = a.genes[i].phase + (b.genes[i].phase - a.genes[i].phase) * phaseWeight;
                 }
             }
             if (a.geneCount > b.geneCount)
