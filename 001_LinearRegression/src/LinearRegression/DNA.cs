@@ -42,7 +42,7 @@ namespace LinearRegression
 
         public void reset(Vector2 center)
         {
-            for (int k = 0; k < 2; ++k)
+            for (int k = 0; k < genes.Length; ++k)
                 genes[k] = (1 - k) * maximumY / 2f - k;
             this.virtualCenter = center;
         }
@@ -50,7 +50,7 @@ namespace LinearRegression
         public void crossBreed(DNA a, DNA b)
         {
             
-            for (int k = 0; k < 2; k++)
+            for (int k = 0; k < genes.Length; k++)
             {
                 // Next's upper bound is exclusive, so 0..7: cases 0-5 each have 1/8 and the
                 // default (fresh random gene) 2/8.
